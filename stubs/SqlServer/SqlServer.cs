@@ -26,23 +26,19 @@ public class SqlServer
         this.tutucu.Open();
         foreach (string betik in betikler)
         {
-            SqliteCommand cmd = this.tutucu.CreateCommand();
-            cmd.CommandText = File.ReadAllText(betik);
-            cmd.ExecuteNonQuery();
+            Calistir(this.tutucu, File.ReadAllText(betik));
         }
         this.dinleyici = new TcpListener(IPAddress.Loopback, port);
         this.dinleyici.Start();
         this.Port = ((IPEndPoint)this.dinleyici.LocalEndpoint).Port;
-        Thread t = new Thread(() =>
+        new Thread(() =>
         {
             while (true)
             {
                 TcpClient istemci = this.dinleyici.AcceptTcpClient();
                 new Thread(() => this.Hizmet(istemci)) { IsBackground = true }.Start();
             }
-        });
-        t.IsBackground = true;
-        t.Start();
+        }) { IsBackground = true }.Start();
     }
 
     public static void Main(string[] args)
@@ -107,7 +103,7 @@ public class SqlServer
                 else if (baslik[0] == 0x01)
                 {
                     int n = BitConverter.ToInt32(d, 0);
-                    this.Toplu(db, Encoding.Unicode.GetString(d, n, d.Length - n), w);
+                    Toplu(db, Encoding.Unicode.GetString(d, n, d.Length - n), w);
                 }
                 Gonder(ag, cevap.ToArray());
             }
@@ -131,7 +127,7 @@ public class SqlServer
     /// <summary>
     /// Runs a SQL batch and writes its result sets; an SQLite error becomes an ERROR token.
     /// </summary>
-    private void Toplu(SqliteConnection db, string sql, BinaryWriter w)
+    private static void Toplu(SqliteConnection db, string sql, BinaryWriter w)
     {
         SqliteCommand cmd = db.CreateCommand();
         cmd.CommandText = sql;
