@@ -49,7 +49,7 @@ namespace pumaPOS
             res.Add(new BankaBilgi(203, "BTFHTRISXXX", "Albaraka Türk Katılım Bankası A.Ş.", "Albaraka Türk"));
             res.Add(new BankaBilgi(124, "ALFBTRIS", "Alternatifbank A.Ş.", "Alternatifbank"));
             res.Add(new BankaBilgi(135, "ANDLTRIS", "Anadolubank A.Ş.", "Anadolubank"));
-            res.Add(new BankaBilgi(91, "ALFBTRIS", "Arap Türk Bankası", "Arap Türk"));
+            res.Add(new BankaBilgi(91, "ATUBTRIS", "Arap Türk Bankası", "Arap Türk"));
             res.Add(new BankaBilgi(129, "MEYYTRISXXX", "Bank Of America Yatırım Bank A.Ş", "Bank Of Amerika"));
             res.Add(new BankaBilgi(149, "BKCHTRIS", "Bank Of China Turkey A.Ş", "Bank Of China"));
             res.Add(new BankaBilgi(142, "BPTRTRIS", "Bankpozitif Kredi Ve Kalk.Bank.A.Ş", "Bankpozitif"));

@@ -12,6 +12,8 @@ public class BankaTests
         Assert.Equal("Akbank", liste.Single(b => b.ID == 46).KisaIsim);
         Assert.Equal("İş Bankası", liste.Single(b => b.ID == 64).KisaIsim);
         Assert.Equal(liste.Count, liste.Select(b => b.ID).Distinct().Count());
+        List<string> swift = liste.Where(b => b.SWIFT != "").Select(b => b.SWIFT.Substring(0, 8)).ToList();
+        Assert.Equal(swift.Count, swift.Distinct().Count());
         int adet = liste.Count;
         liste.Clear();
         Assert.Equal(adet, Banka.ListeTR().Count);
